@@ -139,7 +139,7 @@ public static class Host
     }
 
     /// <summary>Calls a MonoBehaviour message, as the engine does.</summary>
-    private static void Frame(MonoBehaviour behaviour, string message)
+    public static void Frame(MonoBehaviour behaviour, string message)
     {
         behaviour.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(behaviour, null);
     }

@@ -11,9 +11,9 @@ namespace Prime31
         private const string notStarted = "Chartboost is not started: call init first";
         private const string shown = "shown";
 
-        internal static bool started;
-        internal static readonly HashSet<string> interstitials = new HashSet<string>();
-        internal static readonly HashSet<string> rewardedVideos = new HashSet<string>();
+        private static bool started;
+        private static readonly HashSet<string> interstitials = new HashSet<string>();
+        private static readonly HashSet<string> rewardedVideos = new HashSet<string>();
 
         /// <summary>Starts Chartboost; an empty app id or signature leaves it not started.</summary>
         public static void init(string appId, string appSignature, bool shouldRequestInterstitialsInFirstSession)

@@ -25,8 +25,8 @@ namespace Prime31
         public static readonly Dictionary<string, string> products = new Dictionary<string, string>();
 
         internal static bool paymentAccepted;
-        internal static bool started;
-        internal static readonly List<GooglePurchase> owned = new List<GooglePurchase>();
+        private static bool started;
+        private static readonly List<GooglePurchase> owned = new List<GooglePurchase>();
 
         public static void enableLogging(bool shouldEnable) { }
 

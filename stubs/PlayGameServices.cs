@@ -8,7 +8,7 @@ namespace Prime31
 {
     public static class PlayGameServices
     {
-        internal static bool signedIn, signedInBefore;
+        private static bool signedIn, signedInBefore;
         internal static readonly List<string> unlocked = new List<string>();
 
         public static void authenticate()

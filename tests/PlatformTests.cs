@@ -82,7 +82,7 @@ public class PlatformTests
         system.firstSelectedGameObject = name.gameObject;
         system.SetSelectedGameObject(name.gameObject, null);
         InputNavigator navigator = system.gameObject.AddComponent<InputNavigator>();
-        void Frame(string message) => typeof(InputNavigator).GetMethod(message, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(navigator, null);
+        void Frame(string message) => Host.Frame(navigator, message);
         Frame("Start");
         Input.keysDown.Add(KeyCode.Tab);
         try
