@@ -22,7 +22,11 @@ namespace HutongGames.PlayMaker.Actions
         /// </summary>
         public override void OnEnter()
         {
+#if UNITY_IOS
+            Application.OpenURL(iosUrl.Value);
+#else
             Application.OpenURL(androidUrl.Value);
+#endif
             Finish();
         }
     }

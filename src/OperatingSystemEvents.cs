@@ -18,7 +18,13 @@ namespace HutongGames.PlayMaker.Actions
         {
             // Sent on entry before Finish, so the transition is requested before the action
             // reports done.
+#if UNITY_EDITOR
+            Fsm.Event(EditorEvent);
+#elif UNITY_IOS
+            Fsm.Event(IosEvent);
+#else
             Fsm.Event(AndroidEvent);
+#endif
 
             Finish();
         }

@@ -18,13 +18,15 @@ namespace HutongGames.PlayMaker.Actions
         public FsmEvent didCompleteVideo;
 
         /// <summary>
-        /// Whichever callback arrives first, finish or complete, decides the transition. Both
-        /// handlers are then removed, so the other callback for the same video is not seen here.
+        /// Whichever callback arrives first, finish, complete or a failed load, decides the transition;
+        /// a failed load ends as finish, with no reward. All handlers are then removed, so the other
+        /// callback for the same video is not seen here.
         /// </summary>
         public override void OnEnter()
         {
             ChartboostAndroidManager.didFinishRewardedVideoEvent += didFinishRewardedVideoEvent;
             ChartboostAndroidManager.didCompleteRewardedVideoEvent += didCompleteRewardedVideoEvent;
+            ChartboostAndroidManager.didFailToLoadRewardedVideoEvent += didFailToLoadRewardedVideoEvent;
 
             // Must match the location cached by Prime31ChartboostCacheRewardedVideo.
             ChartboostAndroid.showRewardedVideo("VideoSpot");
@@ -35,6 +37,7 @@ namespace HutongGames.PlayMaker.Actions
             // Remove the event handlers
             ChartboostAndroidManager.didFinishRewardedVideoEvent -= didFinishRewardedVideoEvent;
             ChartboostAndroidManager.didCompleteRewardedVideoEvent -= didCompleteRewardedVideoEvent;
+            ChartboostAndroidManager.didFailToLoadRewardedVideoEvent -= didFailToLoadRewardedVideoEvent;
 
             Fsm.Event(didFinishVideo);
             Finish();
@@ -45,8 +48,20 @@ namespace HutongGames.PlayMaker.Actions
             // Remove the event handlers
             ChartboostAndroidManager.didFinishRewardedVideoEvent -= didFinishRewardedVideoEvent;
             ChartboostAndroidManager.didCompleteRewardedVideoEvent -= didCompleteRewardedVideoEvent;
+            ChartboostAndroidManager.didFailToLoadRewardedVideoEvent -= didFailToLoadRewardedVideoEvent;
 
             Fsm.Event(didCompleteVideo);
+            Finish();
+        }
+
+        private void didFailToLoadRewardedVideoEvent(string location, string error)
+        {
+            // Remove the event handlers
+            ChartboostAndroidManager.didFinishRewardedVideoEvent -= didFinishRewardedVideoEvent;
+            ChartboostAndroidManager.didCompleteRewardedVideoEvent -= didCompleteRewardedVideoEvent;
+            ChartboostAndroidManager.didFailToLoadRewardedVideoEvent -= didFailToLoadRewardedVideoEvent;
+
+            Fsm.Event(didFinishVideo);
             Finish();
         }
     }

@@ -17,13 +17,23 @@ namespace HutongGames.PlayMaker.Actions
 		public override void OnEnter()
 		{
 			Prime31.ChartboostAndroidManager.didFinishInterstitialEvent += didFinishInterstitialEvent;
+			Prime31.ChartboostAndroidManager.didFailToCacheInterstitialEvent += didFailToLoadInterstitialEvent;
 			Prime31.ChartboostAndroid.showInterstitial("ItemStore");
 		}
 
 		void didFinishInterstitialEvent(string location, string reason)
 		{
 			Prime31.ChartboostAndroidManager.didFinishInterstitialEvent -= didFinishInterstitialEvent;
+			Prime31.ChartboostAndroidManager.didFailToCacheInterstitialEvent -= didFailToLoadInterstitialEvent;
 			Fsm.Event(successEvent);
+			Finish();
+		}
+
+		void didFailToLoadInterstitialEvent(string location, string error)
+		{
+			Prime31.ChartboostAndroidManager.didFinishInterstitialEvent -= didFinishInterstitialEvent;
+			Prime31.ChartboostAndroidManager.didFailToCacheInterstitialEvent -= didFailToLoadInterstitialEvent;
+			Fsm.Event(failEvent);
 			Finish();
 		}
 		

@@ -10,7 +10,7 @@ namespace HutongGames.PlayMaker.Actions
 		[RequiredField]
 		public FsmString consumerSecret;
 		[RequiredField]
-		public FsmString callbackUrlScheme;
+		public FsmString callbackUrlScheme = "twitterplugin";
 		[RequiredField]
 		public FsmEvent successEvent;
 		public Prime31TwitterInitiate ()
@@ -19,7 +19,7 @@ namespace HutongGames.PlayMaker.Actions
 		public override void OnEnter ()
 		{
 			TwitterManager.twitterInitializedEvent += twitterInitializedEvent;
-			TwitterAndroid.init( consumerKey.Value, consumerSecret.Value, callbackUrlScheme.Value = "twitterplugin" );
+			TwitterAndroid.init( consumerKey.Value, consumerSecret.Value, callbackUrlScheme.Value );
 		}
 		
 		void twitterInitializedEvent()

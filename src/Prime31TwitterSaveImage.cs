@@ -30,10 +30,14 @@ namespace HutongGames.PlayMaker.Actions
             }
             catch (Exception ex)
             {
+                LogError(ex.Message);
                 if (ifError != null)
                 {
-                    LogError(ex.Message);
                     Fsm.Event(ifError);
+                }
+                else
+                {
+                    Finish();
                 }
             }
         }

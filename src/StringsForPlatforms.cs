@@ -20,7 +20,13 @@ namespace HutongGames.PlayMaker.Actions
 		
 		public override void OnEnter()
 		{
+#if UNITY_EDITOR
+			stringToUse.Value = editorString.Value;
+#elif UNITY_IOS
+			stringToUse.Value = iosString.Value;
+#else
 			stringToUse.Value = androidString.Value;
+#endif
 			Finish();
 		}
 	}

@@ -24,8 +24,9 @@ namespace HutongGames.PlayMaker.Actions
 			dismissedWatched.Value = 0;
 			dismissedDuration.Value = 0;
 			overNinetyPercent.Value = false;
-			Vungle.onAdFinishedEvent += ( args ) => {
-				
+			System.Action<AdFinishedEventArgs> adFinished = null;
+			Vungle.onAdFinishedEvent += adFinished = ( args ) => {
+				Vungle.onAdFinishedEvent -= adFinished;
 				dismissedWatched.Value = (float)args.TimeWatched;
 				dismissedDuration.Value = (float)args.TotalDuration;
 				double temp = (args.TimeWatched / args.TotalDuration);
@@ -37,7 +38,7 @@ namespace HutongGames.PlayMaker.Actions
 				Fsm.Event(vungleAdDismissed);
 				Finish();
 			};
-			VungleAndroid.playAd(true, "user-tag");
+			Vungle.playAd(true, "user-tag");
 		}
 	}
 }

@@ -20,7 +20,13 @@ namespace HutongGames.PlayMaker.Actions
 			AndroidEnvironment.Value = false;
 			IosEnvironment.Value = false;
 
+#if UNITY_EDITOR
+			EditorEnvironment.Value = true;
+#elif UNITY_IOS
+			IosEnvironment.Value = true;
+#else
 			AndroidEnvironment.Value = true;
+#endif
 
 			Finish();
 		}

@@ -1,6 +1,6 @@
 // Stand-in for the Chartboost ad service as its Android plugin (Prime31) offers it. No ads are fetched:
 // it keeps which locations hold a cached ad, answers inside each call through ChartboostAndroidManager,
-// and prints what a player would see.
+// and prints what a player would see. A show with nothing cached fails as a failed load does.
 using System;
 using System.Collections.Generic;
 
@@ -36,8 +36,11 @@ namespace Prime31
 
         public static void showInterstitial(string location)
         {
-            string reason = show(interstitials, location, "interstitial");
-            ChartboostAndroidManager.didFinishInterstitialEvent?.Invoke(location, reason);
+            string failure = show(interstitials, location, "interstitial");
+            if (failure == null)
+                ChartboostAndroidManager.didFinishInterstitialEvent?.Invoke(location, shown);
+            else
+                ChartboostAndroidManager.didFailToCacheInterstitialEvent?.Invoke(location, failure);
         }
 
         public static void cacheRewardedVideo(string location)
@@ -50,10 +53,14 @@ namespace Prime31
 
         public static void showRewardedVideo(string location)
         {
-            string reason = show(rewardedVideos, location, "rewarded video");
-            if (reason == shown)
-                ChartboostAndroidManager.didCompleteRewardedVideoEvent?.Invoke(1);
-            ChartboostAndroidManager.didFinishRewardedVideoEvent?.Invoke(location, reason);
+            string failure = show(rewardedVideos, location, "rewarded video");
+            if (failure != null)
+            {
+                ChartboostAndroidManager.didFailToLoadRewardedVideoEvent?.Invoke(location, failure);
+                return;
+            }
+            ChartboostAndroidManager.didCompleteRewardedVideoEvent?.Invoke(1);
+            ChartboostAndroidManager.didFinishRewardedVideoEvent?.Invoke(location, shown);
         }
 
         /// <summary>Once started, caches an ad at location; says whether it did.</summary>
@@ -64,13 +71,13 @@ namespace Prime31
             return started;
         }
 
-        /// <summary>Shows and uses up the ad cached at location; the reason says whether there was one.</summary>
+        /// <summary>Shows and uses up the ad cached at location; null, or why nothing could be shown.</summary>
         private static string show(HashSet<string> cached, string location, string kind)
         {
             if (!cached.Remove(location))
                 return "nothing cached at " + location;
             Console.WriteLine("player sees the " + kind + " at " + location);
-            return shown;
+            return null;
         }
     }
 

@@ -1,6 +1,6 @@
 // Stand-in for Twitter as its Android plugin (Prime31) offers it. No server is reached: it keeps whether
 // it is initialised and the player logged in, answers inside each call through TwitterManager, and prints
-// what would be posted.
+// the scheme that logins return to and what would be posted.
 using System;
 
 namespace Prime31
@@ -12,6 +12,7 @@ namespace Prime31
         public static void init(string consumerKey, string consumerSecret, string callbackUrlScheme)
         {
             initialised = true;
+            Console.WriteLine("Twitter started; logins return to " + callbackUrlScheme + "://");
             TwitterManager.twitterInitializedEvent?.Invoke();
         }
 

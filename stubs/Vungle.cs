@@ -15,7 +15,8 @@ public static class Vungle
     /// <summary>How long the viewer watches, in seconds; null, the whole ad.</summary>
     public static double? secondsWatched;
 
-    internal static bool adAvailable;
+    private const double adDuration = 30;
+    private static bool adAvailable;
 
     public static void init(string androidAppId, string iosAppId, string windowsAppId)
     {
@@ -23,19 +24,14 @@ public static class Vungle
     }
 
     public static bool isAdvertAvailable() { return adAvailable; }
-}
-
-public static class VungleAndroid
-{
-    private const double adDuration = 30;
 
     /// <summary>Plays an available ad; with none, nothing plays and nothing fires, as on a device.</summary>
     public static void playAd(bool incentivized, string user)
     {
-        if (!Vungle.adAvailable)
+        if (!adAvailable)
             return;
-        var args = new AdFinishedEventArgs { TotalDuration = adDuration, TimeWatched = Vungle.secondsWatched ?? adDuration };
+        var args = new AdFinishedEventArgs { TotalDuration = adDuration, TimeWatched = secondsWatched ?? adDuration };
         Console.WriteLine("player watches " + args.TimeWatched + " of " + args.TotalDuration + " seconds of a Vungle ad");
-        Vungle.onAdFinishedEvent?.Invoke(args);
+        onAdFinishedEvent?.Invoke(args);
     }
 }

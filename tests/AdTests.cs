@@ -13,6 +13,7 @@ public class AdTests
         Assert.Equal("interstitialReady", Sent("Prime31ChartboostHaveInterstitial"));
         Assert.Contains("interstitial at ItemStore", Printed(() => Assert.Equal("successEvent", Sent("Prime31ChartboostShowInterstitial"))));
         Assert.Equal("interstitialNotReady", Sent("Prime31ChartboostHaveInterstitial"));
+        Assert.Equal("failEvent", Sent("Prime31ChartboostShowInterstitial"));
     }
 
     [Fact]
@@ -48,6 +49,8 @@ public class AdTests
         try
         {
             Assert.Equal("vungleAdDismissed", Sent("VunglePlayVideo dismissedWatched=@watched dismissedDuration=@duration percentageWatched=@percentage overNinetyPercent=@overNinety"));
+            Vungle.secondsWatched = 3;
+            Sent("VunglePlayVideo");
         }
         finally { Vungle.secondsWatched = null; }
         Assert.Equal(new[] { watched, "30", percentage, overNinety }, new[] { Var("watched"), Var("duration"), Var("percentage"), Var("overNinety") });

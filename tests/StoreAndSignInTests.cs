@@ -91,7 +91,7 @@ public class StoreAndSignInTests
     {
         TwitterAndroid.initialised = false;
         Assert.Equal("failEvent", Sent("Prime31TwitterLogin"));
-        Assert.Equal("successEvent", Sent("Prime31TwitterInitiate consumerKey=key consumerSecret=secret"));
+        Assert.Contains("return to mygame://", Printed(() => Assert.Equal("successEvent", Sent("Prime31TwitterInitiate consumerKey=key consumerSecret=secret callbackUrlScheme=mygame"))));
         Assert.Equal("successEvent", Sent("Prime31TwitterLogin"));
         Assert.Equal("successEvent", Sent("Prime31TwitterIsUserLoggedIn"));
         Sent("Prime31TwitterLogout");
