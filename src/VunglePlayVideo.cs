@@ -29,8 +29,7 @@ namespace HutongGames.PlayMaker.Actions
 				Vungle.onAdFinishedEvent -= adFinished;
 				dismissedWatched.Value = (float)args.TimeWatched;
 				dismissedDuration.Value = (float)args.TotalDuration;
-				double temp = (args.TimeWatched / args.TotalDuration);
-				percentageWatched.Value =  (float)temp;
+				percentageWatched.Value =  (float)(args.TimeWatched / args.TotalDuration);
 				if( ( args.TimeWatched / args.TotalDuration ) > .9 )
 				{
 					overNinetyPercent.Value = true;
