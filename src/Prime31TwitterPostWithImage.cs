@@ -24,8 +24,8 @@ namespace HutongGames.PlayMaker.Actions
 			}
 			else
 			{
-				byte[] textToSend = File.ReadAllBytes( filePath );
-				TwitterAndroid.postStatusUpdate ( twitterMessage.Value, textToSend );
+				byte[] imageToSend = File.ReadAllBytes( filePath );
+				TwitterAndroid.postStatusUpdate ( twitterMessage.Value, imageToSend );
 				Finish();
 				return;
 			}
